@@ -1,0 +1,160 @@
+using UnityEngine;
+
+public class printScore : MonoBehaviour
+{
+    public GameObject num0;
+    public GameObject num1;
+    public GameObject num2;
+    public GameObject num3;
+    public GameObject num4;
+    public GameObject num5;
+    public GameObject num6;
+    public GameObject num7;
+    public GameObject num8;
+    public GameObject num9;
+
+    public GameObject scorePos;
+
+    private int score;
+
+    private int d1;
+    private int d2;
+    private int d3;
+    private int d4;
+    private int score1 = -1;
+
+    private int numdigit;
+
+    private GameObject s1;
+    private GameObject s2;
+    private GameObject s3;
+    private GameObject s4;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        score = gameObject.GetComponent<playerControl>().getScore();
+        if (score1 != score)
+        {
+            score1 = score;
+            if (score < 10)
+            {
+                numdigit = 1;
+                d1 = score;
+            }
+            else if (score < 100)
+            {
+                numdigit = 2;
+                d2 = score1 % 10;
+                score1 /= 10;
+                d1 = score1;
+            }
+            else if (score < 1000)
+            {
+                numdigit = 3;
+                d3 = score1 % 10;
+                score1 /= 10;
+                d2 = score1 % 10;
+                score1 /= 10;
+                d1 = score1;
+            }
+            else if (score < 10000)
+            {
+                numdigit = 4;
+                d4 = score1 % 10;
+                score1 /= 10;
+                d3 = score1 % 10;
+                score1 /= 10;
+                d2 = score1 % 10;
+                score1 /= 10;
+                d1 = score1;
+            }
+            if (numdigit == 1)
+            {
+                Destroy(s1);
+                s1 = iniScore(d1, 0f);
+            }
+            else if (numdigit == 2)
+            {
+                Destroy(s1);
+                Destroy(s2);
+                s1 = iniScore(d1, 0f);
+                s2 = iniScore(d2, 0.35f);
+            }
+            else if (numdigit == 3)
+            {
+                Destroy(s1);
+                Destroy(s2);
+                Destroy(s3);
+                s1 = iniScore(d1, 0f);
+                s2 = iniScore(d2, 0.35f);
+                s3 = iniScore(d3, 0.7f);
+            }
+            else if (numdigit == 4)
+            {
+                Destroy(s1);
+                Destroy(s2);
+                Destroy(s3);
+                Destroy(s4);
+                s1 = iniScore(d1, 0f);
+                s2 = iniScore(d2, 0.35f);
+                s3 = iniScore(d3, 0.7f);
+                s4 = iniScore(d4, 1.05f);
+            }
+
+            score1 = score;
+        }
+
+    }
+
+    GameObject iniScore(int n, float x)
+    {
+        if (n == 0)
+        {
+            return Instantiate(num0, new Vector3(scorePos.transform.position.x + x, scorePos.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f, 0f, 0f));
+        }
+        else if (n == 1)
+        {
+            return Instantiate(num1, new Vector3(scorePos.transform.position.x + x, scorePos.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f, 0f, 0f));
+        }
+        else if (n == 2)
+        {
+            return Instantiate(num2, new Vector3(scorePos.transform.position.x + x, scorePos.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f, 0f, 0f));
+        }
+        else if (n == 3)
+        {
+            return Instantiate(num3, new Vector3(scorePos.transform.position.x + x, scorePos.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f, 0f, 0f));
+        }
+        else if (n == 4)
+        {
+            return Instantiate(num4, new Vector3(scorePos.transform.position.x + x, scorePos.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f, 0f, 0f));
+        }
+        else if (n == 5)
+        {
+            return Instantiate(num5, new Vector3(scorePos.transform.position.x + x, scorePos.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f, 0f, 0f));
+        }
+        else if (n == 6)
+        {
+            return Instantiate(num6, new Vector3(scorePos.transform.position.x + x, scorePos.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f, 0f, 0f));
+        }
+        else if (n == 7)
+        {
+            return Instantiate(num7, new Vector3(scorePos.transform.position.x + x, scorePos.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f, 0f, 0f));
+        }
+        else if (n == 8)
+        {
+            return Instantiate(num8, new Vector3(scorePos.transform.position.x + x, scorePos.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f, 0f, 0f));
+        }
+        else if (n == 9)
+        {
+            return Instantiate(num9, new Vector3(scorePos.transform.position.x + x, scorePos.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0f, 0f, 0f));
+        }
+        return null;
+    }
+}
