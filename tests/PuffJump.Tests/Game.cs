@@ -33,18 +33,46 @@ public abstract class Game
         Host.Frame();
     }
 
-    protected static GameObject[] Clones(string name) =>
-        SceneManager.GetActiveScene().GetRootGameObjects().Where(o => o.name == name + "(Clone)").ToArray();
+    protected static GameObject[] Roots() => SceneManager.GetActiveScene().GetRootGameObjects();
 
-    // Digit templates "0" to "9", parked far left as in the game, set as num0-num9 of a score script.
-    protected static void Digits(object script, GameObject scorePos)
+    protected static GameObject[] Clones(string name) => Roots().Where(o => o.name == name + "(Clone)").ToArray();
+
+    // Objects "prefix from" to "prefix to", parked far left with a blank sprite and scale i, set as the script's fields of those names.
+    protected static GameObject[] Sprites(object script, string prefix, int from, int to)
     {
-        for (int i = 0; i < 10; i++)
-            script.GetType().GetField("num" + i).SetValue(script, Obj(i.ToString(), x: -30));
-        script.GetType().GetField("scorePos").SetValue(script, scorePos);
+        var objs = new GameObject[to + 1];
+        for (int i = from; i <= to; i++)
+        {
+            objs[i] = Obj(prefix + i, x: -30);
+            objs[i].AddComponent<SpriteRenderer>().sprite = new Sprite();
+            objs[i].transform.localScale = new Vector3(i, i, 1);
+            script.GetType().GetField(prefix + i).SetValue(script, objs[i]);
+        }
+        return objs;
     }
 
-    // The digits shown, left to right.
-    protected static string Shown() => string.Concat(SceneManager.GetActiveScene().GetRootGameObjects()
-        .Where(o => o.name.EndsWith("(Clone)") && char.IsDigit(o.name[0])).OrderBy(o => o.transform.position.x).Select(o => o.name[0]));
+    // The digits shown (copies of num0-num9), left to right.
+    protected static string Shown() => string.Concat(Roots().Where(o => o.name.StartsWith("num") && o.name.EndsWith("(Clone)"))
+        .OrderBy(o => o.transform.position.x).Select(o => o.name[3]));
+
+    // flowControl with its five panels, inactive until it shows one, as in the game's scenes.
+    protected static GameObject[] Panels()
+    {
+        var flow = Obj("flow").AddComponent<flowControl>();
+        var panels = new[] { Obj("splash"), Obj("home"), Obj("tutorial"), Obj("gameplay"), Obj("gameover") };
+        foreach (var p in panels)
+            p.SetActive(false);
+        (flow.splash, flow.home, flow.tutorial, flow.gameplay, flow.gameover) = (panels[0], panels[1], panels[2], panels[3], panels[4]);
+        return panels;
+    }
+
+    // 1 to n for the only active one of the objects, 0 for none, -1 for more than one.
+    protected static int ShownOf(GameObject[] objs)
+    {
+        int shown = 0;
+        for (int i = 0; i < objs.Length; i++)
+            if (objs[i].activeSelf)
+                shown = shown == 0 ? i + 1 : -1;
+        return shown;
+    }
 }
