@@ -30,12 +30,8 @@ static class Program
         Run(200);
 
         Click(play.gameObject);
-        Host.Tap(Screen.width * 0.75f, Screen.height / 2);
-        Run(20);
-        Console.WriteLine($"jump right: player at ({player.transform.position.x:0.00}, {player.transform.position.y:0.00})");
-        Host.Tap(Screen.width * 0.25f, Screen.height / 2);
-        Run(20);
-        Console.WriteLine($"jump left: player at ({player.transform.position.x:0.00}, {player.transform.position.y:0.00})");
+        Jump("right", Screen.width * 0.75f);
+        Jump("left", Screen.width * 0.25f);
 
         Touch(11);
         Console.WriteLine("score: " + player.getScore());
@@ -66,6 +62,14 @@ static class Program
         Run(1);
         button.SendMessage("OnMouseUp");
         Run(1);
+    }
+
+    // A tap on that side of the screen, and the jump it makes.
+    static void Jump(string side, float x)
+    {
+        Host.Tap(x, Screen.height / 2);
+        Run(20);
+        Console.WriteLine($"jump {side}: player at ({player.transform.position.x:0.00}, {player.transform.position.y:0.00})");
     }
 
     // The physics' part: the player touches the first copy on that layer (11 a star, 8 a bar).
