@@ -231,11 +231,7 @@ public class ScreenTests : Game
         cam.AddComponent<Camera>();
         cam.AddComponent<cameraScale>().aspect = 0.5f;
         Host.Frame();
-        var m = Camera.main.projectionMatrix;
-        Assert.Equal(0.4f, m.m00, 5);
-        Assert.Equal(0.2f, m.m11, 5);
-        Assert.Equal(-2 / 999.7f, m.m22, 5);
-        Assert.Equal(-1000.3f / 999.7f, m.m23, 5);
+        Assert.Equal(Matrix4x4.Ortho(-2.5f, 2.5f, -5, 5, 0.3f, 1000), Camera.main.projectionMatrix);
 
         Screen.SetResolution(1200, 1600, true);
         var scaled = Obj("scaled").AddComponent<scaleObjects>();
