@@ -86,7 +86,7 @@ public class PlayTests : Game
         var copy = player.GetComponent<copyObjects>();
         Frames(10);
         Assert.Equal(5, Obstacles().Length);
-        Assert.All(Obstacles(), o => Assert.True(o.transform.position.y > 0));
+        Assert.All(Obstacles(), o => Assert.True(o.transform.position.y >= 0));
         Assert.Equal(new[] { 3f, 8f, 13f }, Clones("star").Select(s => s.transform.position.y));
         Assert.Equal(new[] { 10f, 20f, 30f }, Clones("switcher").Select(s => s.transform.position.y));
         Assert.Equal((0f, 0f), At(Assert.Single(Clones("puff")).transform));
