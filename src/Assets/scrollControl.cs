@@ -156,7 +156,7 @@ public class scrollControl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (currentPlayer != PlayerPrefs.GetInt("currentplayer"))
+        if (PlayerPrefs.GetInt("currentplayer") > 0 && currentPlayer != PlayerPrefs.GetInt("currentplayer"))
         {
             changed = true;
             currentPlayer = PlayerPrefs.GetInt("currentplayer");

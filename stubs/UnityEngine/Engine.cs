@@ -20,7 +20,7 @@ namespace UnityEngine
     {
         public static Vector3 mousePosition { get; internal set; }
         public static bool GetMouseButtonDown(int button) => button == 0 && Host.mouseDown;
-        public static bool GetKey(KeyCode key) => Host.keys.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => Host.keysDown.Contains(key);
     }
 
     public static class Screen
@@ -56,7 +56,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-        internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
         internal static string loading, activeScene = "";
         internal static bool mouseDown;
 
@@ -73,9 +73,11 @@ namespace UnityEngine
             mouseDown = true;
         }
 
+        // A key held down, or let go: Input.GetKeyDown is true in the next frame alone after it goes down.
         public static void Hold(KeyCode key, bool held)
         {
-            if (held) keys.Add(key); else keys.Remove(key);
+            if (!held) keys.Remove(key);
+            else if (keys.Add(key)) keysDown.Add(key);
         }
 
         // One frame: Awake and Start once before a component's first frame, FixedUpdate, then Update
@@ -91,6 +93,7 @@ namespace UnityEngine
             foreach (var c in live) if (c.gameObject.activeInHierarchy) Call(c, "Update", null);
             objects.RemoveAll(o => o.destroyed);
             mouseDown = false;
+            keysDown.Clear();
             if (loading == null)
                 return;
             objects.Clear();
@@ -106,6 +109,7 @@ namespace UnityEngine
             objects.Clear();
             scenes.Clear();
             keys.Clear();
+            keysDown.Clear();
             loading = null;
             activeScene = "";
             mouseDown = quit = false;

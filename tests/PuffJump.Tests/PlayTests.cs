@@ -219,6 +219,15 @@ public class PlayTests : Game
             second |= isSecond;
         }
         Assert.True(second);
+
+        PlayerPrefs.SetInt("coins", 400);
+        for (int i = 0; i < 20; i++)
+        {
+            var before = new Sprite();
+            players[1].GetComponent<SpriteRenderer>().sprite = before;
+            Touch(player, Obj("switcher", layer: 17));
+            Assert.NotSame(before, SpriteOf(players[1]));
+        }
     }
 
     [Fact]

@@ -32,10 +32,19 @@ public class ScreenTests : Game
         Frames(10);
         Assert.Equal("OroJump 3", SceneManager.GetActiveScene().name);
 
-        Screen.SetResolution(1920, 1200, true);
-        Obj("loaderCamera").AddComponent<loadHome>().loadTime = 0.5f;
-        Frames(30);
-        Assert.Equal("OroJump 24", SceneManager.GetActiveScene().name);
+        // The screen's size as it is at the first frame, not when the loader is made.
+        string Load(int width, int height)
+        {
+            Obj("loaderCamera").AddComponent<loadHome>();
+            Screen.SetResolution(width, height, true);
+            Host.Frame();
+            return SceneManager.GetActiveScene().name;
+        }
+        Assert.Equal("OroJump 24", Load(1920, 1200));
+        Assert.Equal("OroJump 1", Load(1080, 2400));
+        Assert.Equal("OroJump 2", Load(1061, 2000));
+        Assert.Equal("OroJump 10", Load(1000, 1000));
+        Assert.Equal("OroJump 30", Load(2400, 1080));
     }
 
     [Fact]
@@ -112,8 +121,12 @@ public class ScreenTests : Game
         Host.Hold(KeyCode.Escape, true);
         Host.Frame();
         Assert.Equal("menu", SceneManager.GetActiveScene().name);
-        Assert.False(Host.quit);
+        // The key still held from the scene before does not go back again: only a new press does.
         Obj("back").AddComponent<BackButtonPress>();
+        Frames(2);
+        Assert.False(Host.quit);
+        Host.Hold(KeyCode.Escape, false);
+        Host.Hold(KeyCode.Escape, true);
         Host.Frame();
         Assert.True(Host.quit);
     }
@@ -183,7 +196,7 @@ public class ScreenTests : Game
         display.gap = 1;
         var shown = Sprites(display, "p", 2, 10);
         var scroll = Obj("scroll").AddComponent<scrollControl>();
-        (scroll.container, scroll.speed, scroll.p3pos) = (Obj("container"), 1, -2.5f);
+        (scroll.container, scroll.speed, scroll.p3pos) = (Obj("container", x: 1), 1, -2.5f);
         var choose3 = Obj("choose3").AddComponent<playerSelecct>();
         choose3.playerNum = 3;
         homePuffAdd Trail(int n)

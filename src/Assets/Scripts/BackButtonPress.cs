@@ -13,7 +13,7 @@ public class BackButtonPress : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             if (string.IsNullOrEmpty(BACKscene))
                 Application.Quit();

@@ -47,7 +47,7 @@ public class switchPlayer : MonoBehaviour {
 	
 	public void scrollPlayers(){
 		
-		n = Random.Range(1, 1 + (PlayerPrefs.GetInt("coins"))/(gap));
+		n = Random.Range(1, 1 + System.Math.Min(10, (PlayerPrefs.GetInt("coins"))/(gap)));
 		
 		if(n == 1){
 			
