@@ -42,7 +42,7 @@ public class button_click : MonoBehaviour
             {
                 if (this.name.Equals("play_BUTTON"))
                 {
-                    int ret = PlayerPrefs.GetInt("HOWTO"); if (ret == 1) { PlayerPrefs.SetInt("loadnumber", 4); PlayerPrefs.SetInt("changed", 1); SceneManager.LoadScene(mainScene1); }
+                    if (PlayerPrefs.GetInt("HOWTO") == 1) { PlayerPrefs.SetInt("loadnumber", 4); PlayerPrefs.SetInt("changed", 1); SceneManager.LoadScene(mainScene1); }
                 }
                 PlayerPrefs.SetInt("HOWTO", 1); PlayerPrefs.SetInt("flowcontrol", 3);
             }
