@@ -15,9 +15,7 @@ public class PipeBar4Move : MonoBehaviour
 
     void FixedUpdate()
     {
-        var pos = transform.position;
-
-        if (pos.x > -15)
+        if (obj.position.x > -15)
         {
             if (moveDir == 'l')
                 obj.position = new Vector3(obj.position.x - (moveSpeed * Time.deltaTime), obj.position.y, obj.position.z);

@@ -14,9 +14,7 @@ public class b5move : MonoBehaviour
 
     void FixedUpdate()
     {
-        var pos = transform.position;
-
-        if (pos.x > -20)
+        if (obj.position.x > -20)
         {
             if (move == 'l')
                 obj.position = new Vector3(obj.position.x - Time.deltaTime * speed, obj.position.y, obj.position.z);
