@@ -25,10 +25,10 @@ public class tut_btnClick : MonoBehaviour {
 	void OnMouseUp(){
 					gameObject.transform.localScale = new Vector3(transform.localScale.x + 1, transform.localScale.y + 1, transform.localScale.z);	
 					if(n == 1){
-						cmra.GetComponent<tutorial_script>().dec_score();
+						cmra.GetComponent<tutorial_script>().dec_trick();
 					}				
 					else if(n ==2){
-						cmra.GetComponent<tutorial_script>().inc_score();
+						cmra.GetComponent<tutorial_script>().inc_trick();
 					}
 	}
 }

@@ -68,12 +68,12 @@ public class tutorial_script : MonoBehaviour {
 		
 	}
 	
-	public void dec_score(){
+	public void dec_trick(){
 		num -= 1;
 		
 	}
 	
-	public void inc_score(){
+	public void inc_trick(){
 		num +=1 ;
 	}
 }
