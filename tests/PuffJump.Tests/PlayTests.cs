@@ -37,7 +37,7 @@ public class PlayTests : Game
     static GameObject[] Obstacles() => Roots().Where(o => o.layer == 8 && o.name.EndsWith("(Clone)")).ToArray();
 
     [Fact]
-    public void J7_a_tap_jumps_to_its_side_up_then_down()
+    public void a_tap_jumps_to_its_side_up_then_down()
     {
         var player = Player();
         Host.Frame();
@@ -59,7 +59,7 @@ public class PlayTests : Game
     }
 
     [Fact]
-    public void J8_the_camera_rises_with_the_player_and_a_fall_ends_the_game_once()
+    public void the_camera_rises_with_the_player_and_a_fall_ends_the_game_once()
     {
         var player = Player();
         var cam = Obj("cam").AddComponent<followPlayer>();
@@ -80,7 +80,7 @@ public class PlayTests : Game
     }
 
     [Fact]
-    public void J9_the_level_keeps_obstacles_stars_and_switchers_ahead_and_drops_puffs()
+    public void the_level_keeps_obstacles_stars_and_switchers_ahead_and_drops_puffs()
     {
         var player = Player();
         var copy = player.GetComponent<copyObjects>();
@@ -99,7 +99,7 @@ public class PlayTests : Game
     }
 
     [Fact]
-    public void J10_objects_left_below_or_touched_are_removed_and_given_back()
+    public void objects_left_below_or_touched_are_removed_and_given_back()
     {
         var player = Player();
         Frames(5);
@@ -132,7 +132,7 @@ public class PlayTests : Game
     }
 
     [Fact]
-    public void J10_effects_go_after_delTime_and_inner_parts_hide_far_above_the_camera()
+    public void effects_go_after_delTime_and_inner_parts_hide_far_above_the_camera()
     {
         var effect = Obj("effect");
         effect.AddComponent<deleteSelf>().delTime = 0.1f;
@@ -155,7 +155,7 @@ public class PlayTests : Game
     }
 
     [Fact]
-    public void J11_stars_score_and_the_score_is_shown_in_digits()
+    public void stars_score_and_the_score_is_shown_in_digits()
     {
         var player = Player();
         var print = player.gameObject.AddComponent<printScore>();
@@ -183,7 +183,7 @@ public class PlayTests : Game
     }
 
     [Fact]
-    public void J12_a_switcher_changes_the_player_to_one_that_coins_unlock()
+    public void a_switcher_changes_the_player_to_one_that_coins_unlock()
     {
         var player = Player();
         var switcher = player.switchPlayer.AddComponent<switchPlayer>();
@@ -231,7 +231,7 @@ public class PlayTests : Game
     }
 
     [Fact]
-    public void J13_a_crash_ends_the_game_and_reloads_at_the_game_over_screen()
+    public void a_crash_ends_the_game_and_reloads_at_the_game_over_screen()
     {
         GameObject[] panels = null;
         Host.Register("main", () => panels = Panels());
@@ -254,7 +254,7 @@ public class PlayTests : Game
     }
 
     [Fact]
-    public void J14_game_over_counts_the_score_up_adds_coins_and_keeps_the_best()
+    public void game_over_counts_the_score_up_adds_coins_and_keeps_the_best()
     {
         (int, int) Over(int score, int best)
         {
@@ -284,7 +284,7 @@ public class PlayTests : Game
     }
 
     [Fact]
-    public void J16_pause_stills_the_player_until_resume()
+    public void pause_stills_the_player_until_resume()
     {
         var player = Player();
         var menu = player.pauseAsset;
@@ -319,7 +319,7 @@ public class PlayTests : Game
     }
 
     [Fact]
-    public void J19_obstacles_move_and_turn_at_their_bounds_but_templates_stay()
+    public void obstacles_move_and_turn_at_their_bounds_but_templates_stay()
     {
         var pipe = Obj("pipe").AddComponent<PipeBar4Move>();
         (pipe.moveSpeed, pipe.minX, pipe.maxX, pipe.moveDir) = (1, -0.5f, 0.5f, 'r');
@@ -347,7 +347,7 @@ public class PlayTests : Game
     }
 
     [Fact]
-    public void J20_stars_drop_puffs_every_starSpeed_but_templates_do_not()
+    public void stars_drop_puffs_every_starSpeed_but_templates_do_not()
     {
         var star = Obj("star", x: 1, y: 2).AddComponent<createPuffs>();
         (star.starSpeed, star.starPuff) = (0.1f, Obj("starPuff", x: -30));

@@ -7,7 +7,7 @@ public class ScreenTests : Game
     GameObject[] panels;
 
     [Fact]
-    public void J3_flow_shows_the_panel_of_loadnumber_then_of_each_change()
+    public void flow_shows_the_panel_of_loadnumber_then_of_each_change()
     {
         var panels = Panels();
         PlayerPrefs.SetInt("loadnumber", 4);
@@ -24,7 +24,7 @@ public class ScreenTests : Game
     }
 
     [Fact]
-    public void J1_loader_loads_the_layout_of_the_screen_ratio_after_loadTime()
+    public void loader_loads_the_layout_of_the_screen_ratio_after_loadTime()
     {
         Obj("loaderCamera").AddComponent<loadHome>().loadTime = 0.5f;
         Frames(20);
@@ -48,7 +48,7 @@ public class ScreenTests : Game
     }
 
     [Fact]
-    public void J2_splash_gives_way_to_home_after_loadTime()
+    public void splash_gives_way_to_home_after_loadTime()
     {
         var panels = Panels();
         Obj("splashScreen", panels[0]).AddComponent<loadHome>().loadTime = 1;
@@ -60,7 +60,7 @@ public class ScreenTests : Game
     }
 
     [Fact]
-    public void J4_menu_buttons()
+    public void menu_buttons()
     {
         Host.Register("main", () => panels = Panels());
         Host.Register("main1", () => panels = Panels());
@@ -113,7 +113,7 @@ public class ScreenTests : Game
     }
 
     [Fact]
-    public void J5_escape_loads_BACKscene_or_quits_where_it_is_empty()
+    public void escape_loads_BACKscene_or_quits_where_it_is_empty()
     {
         Obj("back").AddComponent<BackButtonPress>().BACKscene = "menu";
         Host.Frame();
@@ -132,7 +132,7 @@ public class ScreenTests : Game
     }
 
     [Fact]
-    public void J6_tutorial_steps_through_the_tricks_then_starts_gameplay()
+    public void tutorial_steps_through_the_tricks_then_starts_gameplay()
     {
         var cam = Obj("cam");
         var tutorial = cam.AddComponent<tutorial_script>();
@@ -169,7 +169,7 @@ public class ScreenTests : Game
     }
 
     [Fact]
-    public void J15_loading_count_rises_by_one_to_three_then_loads_gameplay()
+    public void loading_count_rises_by_one_to_three_then_loads_gameplay()
     {
         var progress = Obj("progress").AddComponent<printProgress>();
         Sprites(progress, "num", 0, 9);
@@ -189,7 +189,7 @@ public class ScreenTests : Game
     }
 
     [Fact]
-    public void J17_choosing_a_character()
+    public void choosing_a_character()
     {
         PlayerPrefs.SetInt("coins", 11);
         var display = Obj("display").AddComponent<playerDisplayControl>();
@@ -225,7 +225,7 @@ public class ScreenTests : Game
     }
 
     [Fact]
-    public void J18_the_chosen_character_and_its_puff_are_played()
+    public void the_chosen_character_and_its_puff_are_played()
     {
         PlayerPrefs.SetInt("currentplayer", 4);
         var select = Obj("select").AddComponent<select_player>();
@@ -238,7 +238,7 @@ public class ScreenTests : Game
     }
 
     [Fact]
-    public void J21_screen_fit()
+    public void screen_fit()
     {
         var cam = Obj("cam");
         cam.AddComponent<Camera>();
